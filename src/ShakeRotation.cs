@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Shakes rotation despite the class name; file name also differs.
+/// </summary>
+public class ShakePosition : MonoBehaviour {	
+	
+	void Start() {
+		// Loops a 1s z-axis rotation shake forever; never completes naturally.
+		iTween.ShakeRotation(gameObject, iTween.Hash("z", 10f, "time", 1.0f, "loopType", iTween.LoopType.loop, "oncomplete", string.Empty, "oncompletetarget", gameObject));	
+	}
+
+	void Update(){
+		
+	}
+}
