@@ -7,7 +7,7 @@ public class ButtonEffect : MonoBehaviour {
 
 	Vector3 size;
 
-	void Start () {
+	void Awake () {
 		size = transform.localScale;
 	}
 
