@@ -153,7 +153,7 @@ public class S8 : MonoBehaviour {
 	}
 
 	void rateus(){
-		
+		TsAdsManager.RateUs ();
 	}
 
 	void replay(){
