@@ -37,6 +37,7 @@ public class TsAdsManager : MonoBehaviour {
 			FirstTimeFlag = true;
 
 			AndroidUnityIDLoc = PSUnityID;
+			IOSUnityIDLoc = APUnityID;
 			GooglePackageLoc = GooglePackage;
 
 			ShowBannerFirstTime();
