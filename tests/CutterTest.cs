@@ -4,18 +4,14 @@ using Xunit;
 /// <summary>S4 and S11: the potatoes on the belt are dragged onto the cutter and cut one by one.</summary>
 public class CutterTest {
 
-	static float Alpha (string name) {
-		return Game.Get<tk2dSprite>(name).color.a;
-	}
-
 	/// <summary>Cuts p1 to p3 and lets the pieces leave; the belt has stopped before.</summary>
 	static void CutAll (Game game) {
 		for (int n = 1; n <= 3; n++) {
 			game.Run("drag p" + n + " 0.3 -1.1", "wait 1.1");
-			Assert.Equal(1f, Alpha("arrow1"));
+			Assert.Equal(1f, Game.Alpha("arrow1"));
 			game.Run("tap open", "wait 0.1");
-			Assert.Equal(0f, Alpha("p" + n));
-			Assert.Equal(1f, Alpha("closed"));
+			Assert.Equal(0f, Game.Alpha("p" + n));
+			Assert.Equal(1f, Game.Alpha("closed"));
 			game.Run("wait 2");
 		}
 		game.Run("wait 3");
@@ -37,10 +33,10 @@ public class CutterTest {
 		Game game = new Game("set GameManager cutting_count 4", "load S11", "wait 2.1");
 		Assert.Equal(1, GameManager.Instance.cutting_count);
 		game.Run("drag p1 0.3 -1.1", "wait 1.1", "tap open");
-		Assert.Equal(0f, Alpha("stay"));
-		Assert.Equal(1f, Alpha("p11_1"));
+		Assert.Equal(0f, Game.Alpha("stay"));
+		Assert.Equal(1f, Game.Alpha("p11_1"));
 		game.Run("wait 2");
-		Assert.Equal(1f, Alpha("stay1"));
+		Assert.Equal(1f, Game.Alpha("stay1"));
 		game.Run("drag p2 0.3 -1.1", "wait 1.1", "tap open", "wait 2", "drag p3 0.3 -1.1", "wait 1.1", "tap open", "wait 6");
 		Game.IsAt("next", 3.546731f, -2.23401f);
 		Assert.Contains("scene S12 is not in this build", game.Run("tap next").Output);
@@ -49,8 +45,8 @@ public class CutterTest {
 	[Fact]
 	public void OpenDoesNothingBeforeAPieceIsInPlace () {
 		Game game = new Game("load S4", "wait 1.1", "tap open");
-		Assert.Equal(1f, Alpha("p1"));
-		Assert.Equal(0f, Alpha("closed"));
+		Assert.Equal(1f, Game.Alpha("p1"));
+		Assert.Equal(0f, Game.Alpha("closed"));
 		Assert.Equal(1, GameManager.Instance.cutting_count);
 		game.Run("drag p1 -3 -3");
 		Game.IsAt("p1", -1.93f, -1.12f);

@@ -31,6 +31,14 @@ class Game {
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	public static string Sprite (string name) {
+		return Get<tk2dSprite>(name).spriteName;
+	}
+
+	public static float Alpha (string name) {
+		return Get<tk2dSprite>(name).color.a;
+	}
+
 	public static Vector3 At (string name) {
 		return GameObject.Find(name).transform.position;
 	}

@@ -8,27 +8,23 @@ public class MachinesTest {
 		return Game.Get<tk2dButton>(button).enabled;
 	}
 
-	static string Sprite (string name) {
-		return Game.Get<tk2dSprite>(name).spriteName;
-	}
-
 	[Fact]
 	public void TheDryerRunsOnceThenTurnsOff () {
 		Game game = new Game("load S9", "tap on", "wait 10");
-		Assert.Equal("OFF", Sprite("on"));
+		Assert.Equal("OFF", Game.Sprite("on"));
 		Assert.True(Game.Get<ParticleSystem>("Steam").isPlaying);
 		Assert.True(Game.Get<tk2dSpriteAnimator>("b1").Playing);
 		float roller = Game.Get<Transform>("t20").rotation.eulerAngles.z;
 		game.Run("tap on", "wait 10.1");
-		Assert.Equal("OFF", Sprite("on"));
+		Assert.Equal("OFF", Game.Sprite("on"));
 		Assert.Equal(15.35f, Game.At("moving").x, 3);
 		Assert.NotEqual(roller, Game.Get<Transform>("t20").rotation.eulerAngles.z);
 		roller = Game.Get<Transform>("t20").rotation.eulerAngles.z;
 		game.Run("wait 1");
 		Assert.Equal(roller, Game.Get<Transform>("t20").rotation.eulerAngles.z);
-		Assert.Equal(1f, Game.Get<tk2dSprite>("arrow").color.a);
+		Assert.Equal(1f, Game.Alpha("arrow"));
 		game.Run("tap on", "wait 1");
-		Assert.Equal("ON", Sprite("on"));
+		Assert.Equal("ON", Game.Sprite("on"));
 		Assert.False(Game.Get<ParticleSystem>("Steam").isPlaying);
 		Game.IsAt("next", 3.546731f, -2.23401f);
 		game.Run("tap next");
@@ -64,7 +60,7 @@ public class MachinesTest {
 		game.Run("tap On1", "wait 1");
 		Assert.Equal(-5f, Game.At("next").y, 3);
 		game.Run("tap On2", "wait 1");
-		Assert.Equal("ON", Sprite("On1"));
+		Assert.Equal("ON", Game.Sprite("On1"));
 		Assert.False(Game.Get<ParticleSystem>("Particle2").isPlaying);
 		Game.IsAt("next", 3.546731f, -2.23401f);
 		Assert.Contains("scene S7 is not in this build", game.Run("tap next").Output);
@@ -77,15 +73,15 @@ public class MachinesTest {
 		game.Run("send S13 flavor 2");
 		Assert.Equal(2, GameManager.Instance.flavorColor);
 		Assert.Equal(Color.white, Game.Get<ParticleSystem>("Particle1").startColor);
-		Assert.Equal("flavor2", Sprite("flavor"));
+		Assert.Equal("flavor2", Game.Sprite("flavor"));
 		Assert.True(Enabled("On1"));
 		Assert.Null(GameObject.Find("selection"));
 
 		game.Run("tap On1", "send chip OnParticleCollision particles1");
-		Assert.Equal("", Sprite("chip_piece"));
-		Assert.Equal(1f, Game.Get<tk2dSprite>("chip_piece").color.a);
+		Assert.Equal("", Game.Sprite("chip_piece"));
+		Assert.Equal(1f, Game.Alpha("chip_piece"));
 		game.Run("send chip OnParticleCollision Particle1", "wait 20.1");
-		Assert.Equal("c2", Sprite("chip_piece"));
+		Assert.Equal("c2", Game.Sprite("chip_piece"));
 		Assert.Equal(18.35f, Game.At("fried").x, 3);
 		game.Run("tap On1", "wait 1");
 		Assert.False(Game.Get<ParticleSystem>("Particle1").isPlaying);

@@ -3,10 +3,6 @@ using Xunit;
 
 public class S1Test {
 
-	static float Alpha (string name) {
-		return Game.Get<tk2dSprite>(name).color.a;
-	}
-
 	[Fact]
 	public void SixDigsFillTheBucketAndBringTheTruck () {
 		Game game = new Game("load S1", "wait 1.5");
@@ -20,12 +16,12 @@ public class S1Test {
 			Assert.Equal(columns[(patch - 1) % 3], Game.At("patato" + patch).x - Game.At("bucket").x + 3.52f, 3);
 			game.Run(patch % 3 == 0 ? "wait 3.6" : "wait 1.1");
 		}
-		Assert.Equal(0f, Alpha("patato1"));
-		Assert.Equal(1f, Alpha("patato4"));
+		Assert.Equal(0f, Game.Alpha("patato1"));
+		Assert.Equal(1f, Game.Alpha("patato4"));
 		game.Run("wait 2");
 		Assert.Equal(7f, Game.At("ch").x, 3);
 		Game.IsAt("truck", 7.65f, 0f);
-		Assert.Equal(1f, Alpha("arrow2"));
+		Assert.Equal(1f, Game.Alpha("arrow2"));
 	}
 
 	/// <summary>From the last patch, where the truck comes next.</summary>
@@ -44,7 +40,7 @@ public class S1Test {
 		Game.IsAt("t2", 2.84f, 0.86f);
 		Assert.Equal("truck", Game.Get<Transform>("t1").parent.name);
 		Assert.Equal("truck", Game.Get<Transform>("t2").parent.name);
-		Assert.Equal(1f, Alpha("arrow5"));
+		Assert.Equal(1f, Game.Alpha("arrow5"));
 		Assert.True(Game.Get<tk2dButton>("truck_front").enabled);
 	}
 
@@ -61,7 +57,7 @@ public class S1Test {
 	public void TheTyreIsChangedAndTheTruckDrivesOff () {
 		Game game = Loaded().Run("tap truck_front", "wait 3");
 		Assert.Equal(4f, Game.Get<Transform>("truck").rotation.eulerAngles.z, 3);
-		Assert.Equal("H-Tyre", Game.Get<tk2dSprite>("tyre_back").spriteName);
+		Assert.Equal("H-Tyre", Game.Sprite("tyre_back"));
 		game.Run("drag jack 4 -1.8", "wait 1.5", "tap jack", "tap jack", "wait 1.5");
 		Assert.Equal(0f, Game.Get<Transform>("truck").rotation.eulerAngles.z, 3);
 		Assert.Equal(0.65f, Game.Get<Transform>("jack_rod").localPosition.y, 3);

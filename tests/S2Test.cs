@@ -3,16 +3,12 @@ using Xunit;
 
 public class S2Test {
 
-	static string Sprite (string name) {
-		return Game.Get<tk2dSprite>(name).spriteName;
-	}
-
 	/// <summary>Both potatoes washed; returns which one is green.</summary>
 	static int Wash (Game game) {
 		game.Run("drag p1 -0.4 -1.2", "wait 3.5", "drag p2 -0.4 -1.2", "wait 2.5");
 		int green = GameManager.Instance.dirt;
-		Assert.Equal("green", Sprite("p" + green));
-		Assert.Equal("Wash-Potato", Sprite("p" + (3 - green)));
+		Assert.Equal("green", Game.Sprite("p" + green));
+		Assert.Equal("Wash-Potato", Game.Sprite("p" + (3 - green)));
 		return green;
 	}
 

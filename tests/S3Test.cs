@@ -7,11 +7,11 @@ public class S3Test {
 	public void PacketsArePressedCutAndBoxed () {
 		Game game = new Game("load S3", "wait 3.1");
 		Assert.True(Game.Get<tk2dButton>("start").enabled);
-		Assert.Equal(1f, Game.Get<tk2dSprite>("arrow").color.a);
+		Assert.Equal(1f, Game.Alpha("arrow"));
 		game.Run("tap start", "wait 0.1");
-		Assert.Equal("gren", Game.Get<tk2dSprite>("light").spriteName);
+		Assert.Equal("gren", Game.Sprite("light"));
 		game.Run("wait 8");
-		Assert.Equal("red", Game.Get<tk2dSprite>("light").spriteName);
+		Assert.Equal("red", Game.Sprite("light"));
 		Assert.Equal("h2", Game.Get<Transform>("p2").parent.name);
 		Assert.Equal(0.604f, Game.At("h2").y, 3);
 
@@ -39,10 +39,10 @@ public class S3Test {
 	[Fact]
 	public void TheRepeatVisitShowsTheDialogueAndGoesOnToS11 () {
 		Game game = new Game("set GameManager s3Repeat true", "load S3", "wait 1");
-		Assert.Equal(1f, Game.Get<tk2dSprite>("dailogue").color.a);
+		Assert.Equal(1f, Game.Alpha("dailogue"));
 		Assert.Equal(-12f, Game.At("p3").x, 3);
 		game.Run("wait 0.6");
-		Assert.Equal(0f, Game.Get<tk2dSprite>("dailogue").color.a);
+		Assert.Equal(0f, Game.Alpha("dailogue"));
 		game.Run("tap next");
 		Assert.Contains("scene S11 loaded", game.Output);
 	}

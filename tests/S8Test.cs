@@ -6,8 +6,8 @@ public class S8Test {
 	[Fact]
 	public void BothRowsAreShelvedThenReplayLoadsS1 () {
 		Game game = new Game("set GameManager flavorColor 2", "load S8", "wait 1.1");
-		Assert.Equal("22", Game.Get<tk2dSprite>("u6").spriteName);
-		string second = Game.Get<tk2dSprite>("v1").spriteName;
+		Assert.Equal("22", Game.Sprite("u6"));
+		string second = Game.Sprite("v1");
 		Assert.Matches("^([1-4])\\1$", second);
 
 		game.Run("drag u1 0 -1");
