@@ -7,7 +7,7 @@ namespace DG.Tweening
 {
 	public delegate void TweenCallback();
 
-	public enum Ease { Linear, OutBack }
+	public enum Ease { OutBack }
 
 	public class Tweener : MonoBehaviour
 	{
