@@ -121,6 +121,7 @@ public class S1 : MonoBehaviour
 		GameObject.Find("anim").GetComponent<Animator>().SetBool("digging",false);
 		iTween.ScaleTo(GameObject.Find("mud_remove" + GameManager.Instance.mud_count), iTween.Hash("y", 1.0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "step4",
 		"oncompletetarget",this.gameObject));
+
 	}
 
 	/// <summary>
