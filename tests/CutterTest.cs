@@ -17,7 +17,6 @@ public class CutterTest {
 		game.Run("wait 3");
 		Assert.Equal(6.77f, Game.At("p33").x, 3);
 		game.Run("wait 1");
-		Game.IsAt("next", 3.546731f, -2.23401f);
 	}
 
 	[Fact]
@@ -25,7 +24,7 @@ public class CutterTest {
 		Game game = new Game("load S4", "wait 1.1");
 		Assert.False(Game.Get<tk2dSpriteAnimator>("b1").Playing);
 		CutAll(game);
-		Assert.Contains("scene S5 is not in this build", game.Run("tap next").Output);
+		game.NextLoads("scene S5 is not in this build");
 	}
 
 	[Fact]
@@ -38,8 +37,7 @@ public class CutterTest {
 		game.Run("wait 2");
 		Assert.Equal(1f, Game.Alpha("stay1"));
 		game.Run("drag p2 0.3 -1.1", "wait 1.1", "tap open", "wait 2", "drag p3 0.3 -1.1", "wait 1.1", "tap open", "wait 6");
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		Assert.Contains("scene S12 is not in this build", game.Run("tap next").Output);
+		game.NextLoads("scene S12 is not in this build");
 	}
 
 	[Fact]

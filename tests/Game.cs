@@ -27,6 +27,12 @@ class Game {
 		return this;
 	}
 
+	/// <summary>The next button has slid in, and a tap on it prints what is expected.</summary>
+	public void NextLoads (string expected) {
+		IsAt("next", 3.546731f, -2.23401f);
+		Assert.Contains(expected, Run("tap next").Output);
+	}
+
 	public static T Get<T> (string name) where T : Component {
 		return GameObject.Find(name).GetComponent<T>();
 	}

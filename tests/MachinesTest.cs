@@ -26,9 +26,7 @@ public class MachinesTest {
 		game.Run("tap on", "wait 1");
 		Assert.Equal("ON", Game.Sprite("on"));
 		Assert.False(Game.Get<ParticleSystem>("Steam").isPlaying);
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		game.Run("tap next");
-		Assert.Contains("scene S3 loaded", game.Output);
+		game.NextLoads("scene S3 loaded");
 	}
 
 	[Fact]
@@ -62,8 +60,7 @@ public class MachinesTest {
 		game.Run("tap On2", "wait 1");
 		Assert.Equal("ON", Game.Sprite("On1"));
 		Assert.False(Game.Get<ParticleSystem>("Particle2").isPlaying);
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		Assert.Contains("scene S7 is not in this build", game.Run("tap next").Output);
+		game.NextLoads("scene S7 is not in this build");
 	}
 
 	[Fact]
@@ -85,7 +82,6 @@ public class MachinesTest {
 		Assert.Equal(18.35f, Game.At("fried").x, 3);
 		game.Run("tap On1", "wait 1");
 		Assert.False(Game.Get<ParticleSystem>("Particle1").isPlaying);
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		Assert.Contains("scene S14 is not in this build", game.Run("tap next").Output);
+		game.NextLoads("scene S14 is not in this build");
 	}
 }

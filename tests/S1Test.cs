@@ -69,8 +69,6 @@ public class S1Test {
 		game.Run("tap jack", "wait 3");
 		Assert.Equal(14f, Game.At("truck").x, 3);
 		Assert.NotNull(Game.Get<LoopRotate>("changing_tyre"));
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		game.Run("tap next");
-		Assert.Contains("scene S2 loaded", game.Output);
+		game.NextLoads("scene S2 loaded");
 	}
 }

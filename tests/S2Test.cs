@@ -24,9 +24,7 @@ public class S2Test {
 			game.Run(green == 2 ? "drag p2 0.9 0.656" : "drag p2 2.75 -1.4", "wait 7");
 		}
 		Assert.Equal(3, GameManager.Instance.count_potato);
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		game.Run("tap next");
-		Assert.Contains("scene S9 loaded", game.Output);
+		game.NextLoads("scene S9 loaded");
 	}
 
 	[Fact]

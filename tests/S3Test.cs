@@ -32,8 +32,7 @@ public class S3Test {
 			Assert.Equal(3, Game.Get<tk2dSprite>("c" + n + "1").SortingOrder);
 		}
 		game.Run("wait 1");
-		Game.IsAt("next", 3.546731f, -2.23401f);
-		Assert.Contains("scene S4 loaded", game.Run("tap next").Output);
+		game.NextLoads("scene S4 loaded");
 	}
 
 	[Fact]
