@@ -39,7 +39,7 @@ public static class Scenes {
 			+ "changing_tyre -8,-2 S\nt1 -8,-2 S\nt2 -8,-2 S\nnext 3.546731,-5 S B:next\n",
 		["S2"] = "S2 @S2\nfx\narrow1 S\nhandle S B:handle\nwater P\nwater_dropping A\nwater_layer 0,-3 S\nb1 K\nb2 K\nconveyer A\nt1..11 S\n"
 			+ "p1 -5.8,-1.35 S\np1/water1 h\np2 -7.5,-1.35 S\np2/water2 h\nnext 3.546731,-5 S B:next\n",
-		["S9"] = "S9 @S9\nfx\nbelt\non S B:ON\narrow S @ShakePosition\nSteam P\ndryer A\nmoving S\n",
+		["S9"] = "S9 @S9\nfx\nbelt\non S B:ON\narrow S @ShakeRotation\nSteam P\ndryer A\nmoving S\n",
 		["S3"] = "S3 @S3\nfx\nrunning belt\nstart S b:start\narrow h\nlight S\nmachine A\nKnife_sound A\ndailogue h\n"
 			+ "h1 -2.91,0.604 S\nh2 -0.92,0.604 S\nh3 1.15,0.604 S\np1 -8,-0.62 S\np2 -10,-0.62 S\np3 -12,-0.62 S\n"
 			+ "p1/c11..14 S\np2/c21..24 S\np3/c31..34 S\npiller 7,-1 S\npiller/piller_front S\nz1 -3.22,-1.61\nz2 -1.3,-1.62\nz3 0.83,-1.6\n",

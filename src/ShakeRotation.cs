@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Shakes rotation despite the class name; file name also differs.
+/// Shakes its object's rotation.
 /// </summary>
-public class ShakePosition : MonoBehaviour {	
+public class ShakeRotation : MonoBehaviour {	
 	
 	void Start() {
 		// Loops a 1s z-axis rotation shake forever; never completes naturally.
