@@ -45,6 +45,8 @@ public class ShowImage : MonoBehaviour {
 	public void crossbutton()
 	{
 		Analytics.LogEvent("The People Who Press Cross Button","Cross Button Press", 1);
+		// A slide-in still running is killed, so that its end can't pause the game once more.
+		imageToDisplay.transform.DOKill();
 		// Slides the panel far off screen to the left to hide it.
 		imageToDisplay.transform.DOLocalMove(new Vector3(-11112.95f, -1.66f, 1f), 0.7f).SetDelay (0.2f).SetEase (Ease.OutBack)
 			           .OnComplete (()=> {
@@ -55,6 +57,7 @@ public class ShowImage : MonoBehaviour {
 	public void addbutton()
 	{
 		Analytics.LogEvent("The People Who Press Install Button","Cross Button Press", 1);
+		imageToDisplay.transform.DOKill();
 
 		imageToDisplay.transform.DOLocalMove(new Vector3(-11112.95f, -1.66f, 1f), 0.7f).SetDelay (0.2f).SetEase (Ease.OutBack)
 			           .OnComplete (()=> {

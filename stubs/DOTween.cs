@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening): DOLocalMoveX and DOLocalMove run like an iTween move, on the
-// object's local position and in scaled time, with SetDelay, SetEase (run as linear) and OnComplete.
-// Not the library itself.
+// object's local position and in scaled time, with SetDelay, SetEase (run as linear) and OnComplete;
+// DOKill. Not the library itself.
+using System.Linq;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -67,6 +68,14 @@ namespace DG.Tweening
 			tween.to = endValue;
 			tween.duration = duration;
 			return tween;
+		}
+
+		/// <summary>Kills the tweens of the target's object without completing them.</summary>
+		public static int DOKill(this Component target)
+		{
+			Tweener[] tweens = target.gameObject.components.OfType<Tweener>().ToArray();
+			foreach (Tweener tween in tweens) Object.Destroy(tween);
+			return tweens.Length;
 		}
 	}
 }

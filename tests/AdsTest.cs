@@ -57,6 +57,11 @@ public class AdsTest {
 		game.Run("send ShowImage showimage", "wait 1", "send ShowImage addbutton");
 		Assert.Contains("[url] https://play.google.com/store/apps/details?id=another.game", game.Output);
 		Assert.Equal(1f, Time.timeScale);
+
+		// Crossed before the slide-in ends: the game goes on and the panel leaves.
+		game.Run("wait 1", "send ShowImage showimage", "wait 0.5", "send ShowImage crossbutton", "wait 1");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(-11112.95f, Game.Get<Transform>("panel").localPosition.x, 2);
 	}
 
 	[Fact]
