@@ -30,10 +30,6 @@ public class S1 : MonoBehaviour
 		iTween.MoveTo(GameObject.Find("bucket"), iTween.Hash("x", 3.52f,"y", -1.89f,"time",1.0f,"easetype",  iTween.EaseType.easeOutCubic,"oncomplete","step1",
 		"oncompletetarget",this.gameObject));
 
-		// Called directly as well as from the bucket tween's oncomplete, so step1 can run twice at
-		// start.
-		step1();
-
 	}
 
 	/// <summary>
