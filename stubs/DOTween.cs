@@ -71,11 +71,9 @@ namespace DG.Tweening
 		}
 
 		/// <summary>Kills the tweens of the target's object without completing them.</summary>
-		public static int DOKill(this Component target)
+		public static void DOKill(this Component target)
 		{
-			Tweener[] tweens = target.gameObject.components.OfType<Tweener>().ToArray();
-			foreach (Tweener tween in tweens) Object.Destroy(tween);
-			return tweens.Length;
+			foreach (Tweener tween in target.gameObject.components.OfType<Tweener>().ToArray()) Object.Destroy(tween);
 		}
 	}
 }
