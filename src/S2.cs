@@ -39,10 +39,10 @@ public class S2 : MonoBehaviour
     {
         // Random.Range(1, 6) picks from particles1 to particles5, and Random.Range(1, 14) picks
         // from A1 to A13. Each of these objects must exist in the scene.
-        int num = UnityEngine.Random.Range(1, 6);
-        GameObject.Find("particles" + num).GetComponent<ParticleSystem>().Play();
-        int num2 = UnityEngine.Random.Range(1, 14);
-        GameObject.Find("A" + num2).GetComponent<AudioSource>().Play();
+        int particleIndex = UnityEngine.Random.Range(1, 6);
+        GameObject.Find("particles" + particleIndex).GetComponent<ParticleSystem>().Play();
+        int soundIndex = UnityEngine.Random.Range(1, 14);
+        GameObject.Find("A" + soundIndex).GetComponent<AudioSource>().Play();
         GameObject.Find("task_sound").GetComponent<AudioSource>().Play();
     }
 

@@ -48,11 +48,11 @@ public class S3 : MonoBehaviour
 	{
 		// Random.Range with ints excludes the upper bound, so this picks particles1 to particles5
 		// and the next line picks A1 to A13.
-		int num = UnityEngine.Random.Range (1, 6);
-		GameObject.Find ("particles" + num).GetComponent<ParticleSystem> ().Play ();
+		int particleIndex = UnityEngine.Random.Range (1, 6);
+		GameObject.Find ("particles" + particleIndex).GetComponent<ParticleSystem> ().Play ();
 
-		int num1 = UnityEngine.Random.Range (1, 14);
-		GameObject.Find ("A"+num1).GetComponent<AudioSource>().Play();
+		int soundIndex = UnityEngine.Random.Range (1, 14);
+		GameObject.Find ("A"+soundIndex).GetComponent<AudioSource>().Play();
 		GameObject.Find ("task_sound").GetComponent<AudioSource>().Play();
 	}
 
