@@ -488,8 +488,8 @@ public class S2 : MonoBehaviour
         GameObject.Find("p2").GetComponent<tk2dSprite>().SetSprite("Potato");
         GameObject.Find("water1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         GameObject.Find("water2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-        // 0x15 is 21, which keeps p1 drawn just above p2 (20) while both sit on the belt.
-        GameObject.Find("p1").GetComponent<tk2dSprite>().SortingOrder = 0x15;
+        // 21 keeps p1 drawn just above p2 (20) while both sit on the belt.
+        GameObject.Find("p1").GetComponent<tk2dSprite>().SortingOrder = 21;
         GameObject.Find("p2").GetComponent<tk2dSprite>().SortingOrder = 20;
         iTween.Stop(GameObject.Find("p1"));
         UnityEngine.Object.Destroy(GameObject.Find("p1").GetComponent<ScaleBtnEffect>());
