@@ -11,11 +11,11 @@ public class S2_drag : DragToPlace {
 		S2 scene = FindObjectOfType<S2>();
 		bool first = name == "p1";
 		if (!GameManager.Instance.washing) {
-			return Place(-0.4f, -1.2f, first ? (System.Action)scene.step4 : scene.step6);
+			return Place(-0.4f, -1.2f, first ? scene.step4 : scene.step6);
 		}
 		if (name == "p" + GameManager.Instance.dirt) {
-			return Place(0.9f, 0.656f, first ? (System.Action)scene.step9a : scene.step12a);
+			return Place(0.9f, 0.656f, first ? scene.step9a : scene.step12a);
 		}
-		return Place(2.75f, -1.4f, first ? (System.Action)scene.step9 : scene.step12);
+		return Place(2.75f, -1.4f, first ? scene.step9 : scene.step12);
 	}
 }
