@@ -104,7 +104,7 @@ public class Player {
 		if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out int whole)) {
 			return whole;
 		}
-		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number) ? number : (object)GameObject.Find(word);
+		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number) ? number : GameObject.Find(word);
 	}
 
 	static float Number (string word) {
